@@ -1,0 +1,263 @@
+using MySpace.Model;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IconList
+{
+    public partial class IconList : UserControl
+    {
+        public IconList()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// 应用图标和名称信息包括
+        /// </summary>
+        public List<AppData> AppDataSource { get; set; }
+
+
+        public delegate void ClickHandler(object sender, EventArgs e, IconBuild.AppIcon AppInfo);
+
+        private ClickHandler RightClickEvent;
+        /// <summary>
+        /// 图标右键点击事件器
+        /// </summary>
+        public event ClickHandler rightClick
+        {
+            add
+            {
+                // Lock-free subscribe: if another thread replaced the field between the read and
+                // CompareExchange, the loop retries with the newer list so no handler is lost.
+                ClickHandler tmpEvent = RightClickEvent;
+                ClickHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    ClickHandler combined = (ClickHandler)Delegate.Combine(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref RightClickEvent, combined, original);
+                }
+                while (tmpEvent != original);
+            }
+            remove
+            {
+                // Same retry pattern for unsubscribe. Removing a handler that was never added
+                // leaves the list unchanged, and removing the last one sets the field to null.
+                ClickHandler tmpEvent = RightClickEvent;
+                ClickHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    ClickHandler reduced = (ClickHandler)Delegate.Remove(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref RightClickEvent, reduced, original);
+                }
+                while (tmpEvent != original);
+            }
+        }
+        private ClickHandler StartApp;
+        /// <summary>
+        /// 图标左键点击事件
+        /// </summary>
+        public event ClickHandler AfterAppStart
+        {
+            add
+            {
+                ClickHandler tmpEvent = StartApp;
+                ClickHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    ClickHandler combined = (ClickHandler)Delegate.Combine(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref StartApp, combined, original);
+                }
+                while (tmpEvent != original);
+            }
+            remove
+            {
+                ClickHandler tmpEvent = StartApp;
+                ClickHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    ClickHandler reduced = (ClickHandler)Delegate.Remove(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref StartApp, reduced, original);
+                }
+                while (tmpEvent != original);
+            }
+        }
+        private MouseEventHandler flp_appClick;  
+        /// <summary>
+        /// 空白区域
+        /// </summary>
+        public event MouseEventHandler Panelclick
+        {
+            add
+            {
+                MouseEventHandler tmpEvent = flp_appClick;
+                MouseEventHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    MouseEventHandler combined = (MouseEventHandler)Delegate.Combine(original, value); 
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref flp_appClick, combined, original);
+                }
+                while (tmpEvent != original);
+            }
+            remove
+            {
+                MouseEventHandler tmpEvent = flp_appClick;
+                MouseEventHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    MouseEventHandler reduced = (MouseEventHandler)Delegate.Remove(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref flp_appClick, reduced, original);
+                }
+                while (tmpEvent != original);
+            }
+        }
+
+
+        private ClickHandler DelApp;
+        /// <summary>
+        /// 删除点击事件
+        /// </summary>
+        public event ClickHandler DelClick
+        {
+            add
+            {
+                ClickHandler tmpEvent = DelApp;
+                ClickHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    ClickHandler combined = (ClickHandler)Delegate.Combine(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref DelApp, combined, original);
+                }
+                while (tmpEvent != original);
+            }
+            remove
+            {
+                ClickHandler tmpEvent = DelApp;
+                ClickHandler original;
+                do
+                {
+                    original = tmpEvent;
+                    ClickHandler reduced = (ClickHandler)Delegate.Remove(original, value);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref DelApp, reduced, original);
+                }
+                while (tmpEvent != original);
+            }
+        }
+        //绑定
+        private void IconList_Load(object sender, EventArgs e)
+        {
+            // Tiles are built only once, here on Load, so AppDataSource must be assigned before
+            // the control loads. A null source builds no tiles and leaves isshowdel as it was.
+            if (AppDataSource != null)
+            {
+                LoadAppList();
+                isshowdel = false;
+            }
+        }
+        //加载图标
+        private void LoadAppList()
+        {
+            for (int i = 0; i < AppDataSource.Count; i++)
+            {
+                // The cast binds the null literal to the AppData parameter type. Every field is
+                // then copied from the source item below.
+                IconBuild.AppIcon ap = new IconBuild.AppIcon((AppData)null);
+                // Names follow the list index, e.g. appicon0, appicon1.
+                ap.Name = "appicon" + i;
+                ap.ID = AppDataSource[i].ID;
+                ap.AppName = AppDataSource[i].AppName;
+                ap.FilePaths = AppDataSource[i].FilePaths;
+                ap.isHaveLocalIcon = AppDataSource[i].isHaveLocalIcon;
+                ap.isType = AppDataSource[i].isType;
+                ap.IconPath = AppDataSource[i].IconPath;
+
+                // FromHtml accepts forms such as "#RRGGBB" or a known colour name. An unparsable
+                // value throws, and no further tiles are added.
+                ap.AppBack = ColorTranslator.FromHtml(AppDataSource[i].AppBack);
+
+                ap.AppType = AppDataSource[i].AppType;
+                ap.AppTypeName = AppDataSource[i].AppTypeName;
+                // float.Parse uses the current culture, so the decimal separator in AppFontSize
+                // must match it. A null or non-numeric value throws.
+                ap.AppFontSize = float.Parse(AppDataSource[i].AppFontSize);
+                // Each tile's events are routed to this control's handlers, which re-raise them
+                // with the same tile as the third argument.
+                ap.RightClick += new IconBuild.AppIcon.ClickHandler(this.AppIcons_RightClick);
+                ap.LeftClick += new IconBuild.AppIcon.ClickHandler(AppIcons_LeftClick);
+                ap.DelClick += new IconBuild.AppIcon.ClickHandler(AppIcons_DelClick);
+                flp_panel.Controls.Add(ap);
+            }
+        }
+        //事件
+        #region
+        //删除点击
+        private void AppIcons_DelClick(object sender, EventArgs e, IconBuild.AppIcon obj)
+        {
+            if (this.DelApp != null)
+            {
+                // This is raised only when someone is subscribed. Otherwise the click is dropped.
+                this.DelApp(sender, e, obj);
+            }
+        }
+        //开始应用
+        private void AppIcons_LeftClick(object sender, EventArgs e, IconBuild.AppIcon obj)
+        {
+            if (StartApp != null)
+            {
+                StartApp(sender, e, obj);
+            }
+        }
+        //右键点击
+        private void AppIcons_RightClick(object sender, EventArgs e, IconBuild.AppIcon obj)
+        {
+            if (RightClickEvent != null)
+            {
+                this.RightClickEvent(sender, e, obj);
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// A mouse-up over a tile goes to the tile, not the panel, so this fires only for empty
+        /// space. The sender is flp_panel, not this control.
+        /// </summary>
+        private void flp_panel_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (flp_appClick != null)
+            {
+                flp_appClick(sender, e);
+            }
+        }
+        /// <summary>
+        /// 是否显示删除图标
+        /// </summary>
+        public bool isshowdel { get; set; }
+        /// <summary>
+        /// 显示隐藏 删除图
+        /// </summary>
+        /// <param name="show"></param>
+        public void setDelshow(bool show)
+        {
+            // The flag is recorded even when there are no tiles.
+            isshowdel = show;
+            foreach (System.Windows.Forms.Control appicon in flp_panel.Controls)
+            {
+                // A child that is not an AppIcon fails the cast and is skipped, and any exception
+                // from DelIcoShow is swallowed, so one bad child does not stop the rest.
+                try
+                {
+                    ((IconBuild.AppIcon)appicon).DelIcoShow(show);
+                }
+                catch { }
+            }
+        }
+    }
+}
