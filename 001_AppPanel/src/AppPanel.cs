@@ -278,6 +278,7 @@ namespace AppPanel
                 iconlist.DataFieldisHaveLocalIcon = this.DataFieldisHaveLocalIcon;
                 iconlist.Dock = DockStyle.Fill;
                 this.panel_dock.Controls.Add(iconlist);
+                iconlist.BringToFront();
             }
             else
             {

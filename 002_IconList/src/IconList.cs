@@ -1,6 +1,7 @@
 using MySpace.Model;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -15,7 +16,39 @@ namespace IconList
         /// <summary>
         /// 应用图标和名称信息包括
         /// </summary>
-        public List<AppData> AppDataSource { get; set; }
+        public DataTable AppDataSource { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的本地地址字段名
+        /// </summary>
+        public string DataFieldFilePaths { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的是否具有本地图标字段名
+        /// </summary>
+        public string DataFieldisHaveLocalIcon { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的图标地址字段名
+        /// </summary>
+        public string DataFieldIconPath { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的应用程序名称字段名
+        /// </summary>
+        public string DataFieldAppName { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的应用程序背景色字段名
+        /// </summary>
+        public string DataFieldAppBack { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的应用程序分类字段名
+        /// </summary>
+        public string DataFieldAppType { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的应用程序的类别名称字段名
+        /// </summary>
+        public string DataFieldAppTypeName { get; set; }
+        /// <summary>
+        /// 指定在应用程序数据源中的应用程序名称字段字体大小名
+        /// </summary>
+        public string DataFieldAppFontSize { get; set; }
 
 
         public delegate void ClickHandler(object sender, EventArgs e, IconBuild.AppIcon AppInfo);
@@ -164,29 +197,27 @@ namespace IconList
         //加载图标
         private void LoadAppList()
         {
-            for (int i = 0; i < AppDataSource.Count; i++)
+            for (int i = 0; i < AppDataSource.Rows.Count; i++)
             {
                 // The cast binds the null literal to the AppData parameter type. Every field is
-                // then copied from the source item below.
+                // then read from the source row below.
                 IconBuild.AppIcon ap = new IconBuild.AppIcon((AppData)null);
                 // Names follow the list index, e.g. appicon0, appicon1.
                 ap.Name = "appicon" + i;
-                ap.ID = AppDataSource[i].ID;
-                ap.AppName = AppDataSource[i].AppName;
-                ap.FilePaths = AppDataSource[i].FilePaths;
-                ap.isHaveLocalIcon = AppDataSource[i].isHaveLocalIcon;
-                ap.isType = AppDataSource[i].isType;
-                ap.IconPath = AppDataSource[i].IconPath;
+                ap.AppName = AppDataSource.Rows[i][DataFieldAppName].ToString();
+                ap.FilePaths = AppDataSource.Rows[i][DataFieldFilePaths].ToString();
+                ap.isHaveLocalIcon = bool.Parse(AppDataSource.Rows[i][DataFieldisHaveLocalIcon].ToString());
+                ap.IconPath = AppDataSource.Rows[i][DataFieldIconPath].ToString();
 
                 // FromHtml accepts forms such as "#RRGGBB" or a known colour name. An unparsable
                 // value throws, and no further tiles are added.
-                ap.AppBack = ColorTranslator.FromHtml(AppDataSource[i].AppBack);
+                ap.AppBack = ColorTranslator.FromHtml(AppDataSource.Rows[i][DataFieldAppBack].ToString());
 
-                ap.AppType = AppDataSource[i].AppType;
-                ap.AppTypeName = AppDataSource[i].AppTypeName;
+                ap.AppType = AppDataSource.Rows[i][DataFieldAppType].ToString();
+                ap.AppTypeName = AppDataSource.Rows[i][DataFieldAppTypeName].ToString();
                 // float.Parse uses the current culture, so the decimal separator in AppFontSize
                 // must match it. A null or non-numeric value throws.
-                ap.AppFontSize = float.Parse(AppDataSource[i].AppFontSize);
+                ap.AppFontSize = float.Parse(AppDataSource.Rows[i][DataFieldAppFontSize].ToString());
                 // Each tile's events are routed to this control's handlers, which re-raise them
                 // with the same tile as the third argument.
                 ap.RightClick += new IconBuild.AppIcon.ClickHandler(this.AppIcons_RightClick);
