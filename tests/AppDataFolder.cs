@@ -25,7 +25,7 @@ namespace MySpace.Tests
             Environment.CurrentDirectory = this.Folder;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Environment.CurrentDirectory = this.home;
             Directory.Delete(this.Folder, true);

@@ -27,12 +27,12 @@ namespace MySpace.Tests
             return table;
         }
 
-        protected static T Part<T>(Control control, string name) where T : Control
+        internal static T Part<T>(Control control, string name) where T : Control
         {
             return (T)control.Controls.Find(name, true).Single();
         }
 
-        protected static void Click(Control control, MouseButtons button = MouseButtons.Left)
+        internal static void Click(Control control, MouseButtons button = MouseButtons.Left)
         {
             typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(control, new object[] { new MouseEventArgs(button, 1, 1, 1, 0) });

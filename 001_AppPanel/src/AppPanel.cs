@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace AppPanel
@@ -200,6 +201,14 @@ namespace AppPanel
         {
             // Every DataField name must name a column of this table, or reading a row fails.
             if (this.AppTypeDataSource == null) return;
+            // A reload drops the tiles and program lists built from the earlier sources and shows
+            // the categories.
+            this.Flp_AppTypeList.Controls.Clear();
+            foreach (IconList.IconList iconlist in this.panel_dock.Controls.OfType<IconList.IconList>().ToList())
+            {
+                iconlist.Dispose();
+            }
+            this.BackArrow_Click(this, EventArgs.Empty);
             this.BuildTypeList();
         }
         /// <summary>
@@ -207,8 +216,6 @@ namespace AppPanel
         /// </summary>
         private void BuildTypeList()
         {  
-            // Tiles are appended and never cleared, so calling AppTypeLoad twice shows every
-            // category twice.
             for (int i = 0; i < this.AppTypeDataSource.Rows.Count; i++)
             {
                 IconBuild.AppIcon type_appicon = new IconBuild.AppIcon();
