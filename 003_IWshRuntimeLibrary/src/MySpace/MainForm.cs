@@ -47,13 +47,14 @@ namespace MySpace
         private static DataTable ToDataTable(string tableName, List<AppData> list)
         {
             DataTable table = new DataTable(tableName);
-            foreach (System.Reflection.PropertyInfo property in typeof(AppData).GetProperties())
+            System.Reflection.PropertyInfo[] properties = typeof(AppData).GetProperties();
+            foreach (System.Reflection.PropertyInfo property in properties)
             {
                 table.Columns.Add(property.Name, property.PropertyType);
             }
             foreach (AppData app in list)
             {
-                table.Rows.Add(typeof(AppData).GetProperties().Select(p => p.GetValue(app)).ToArray());
+                table.Rows.Add(properties.Select(p => p.GetValue(app)).ToArray());
             }
             return table;
         }
