@@ -32,10 +32,10 @@ namespace MySpace.Tests
             return (T)control.Controls.Find(name, true).Single();
         }
 
-        internal static void Click(Control control, MouseButtons button = MouseButtons.Left)
+        internal static void Click(Control control)
         {
             typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(control, new object[] { new MouseEventArgs(button, 1, 1, 1, 0) });
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(control, new object[] { EventArgs.Empty });
         }
