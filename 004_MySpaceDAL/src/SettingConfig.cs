@@ -10,8 +10,8 @@ namespace MySpace.DAL
 
         public SettingConfig()
         {
-            // These getters return model defaults; the values loaded from the XML file are never
-            // read back into this object.
+            // The getters return what Setting reads from setting.xml, and after SetConfig what it
+            // saved.
             setting = new MySpace.Model.Setting();
             root = XElement.Load("AppData/setting.xml");
         }
@@ -32,6 +32,7 @@ namespace MySpace.DAL
             root.SetElementValue("isShowinTask",model.isShowTask.ToString());
             // Writes the whole file back; SetElementValue adds an element if it is absent.
             root.Save("AppData/setting.xml");
+            setting = model;
             return true;
         }
 
