@@ -271,7 +271,7 @@ namespace AppPanel
                 IconList.IconList iconlist = new IconList.IconList();
                 // This Name is the key that ContainsKey and Find use on later clicks, so it must
                 // equal AppType.
-                iconlist.Name = (obj.AppType);
+                iconlist.Name = obj.AppType;
                 // The program list reads its table with the same field names, so each program
                 // table must use the same column names as the category table.
                 iconlist.AppDataSource = this.AppDataSource.Tables[obj.AppType];

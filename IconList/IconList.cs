@@ -1,6 +1,4 @@
-using MySpace.Model;
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -199,9 +197,8 @@ namespace IconList
         {
             for (int i = 0; i < AppDataSource.Rows.Count; i++)
             {
-                // The cast binds the null literal to the AppData parameter type. Every field is
-                // then read from the source row below.
-                IconBuild.AppIcon ap = new IconBuild.AppIcon((AppData)null);
+                // Every field is read from the source row below.
+                IconBuild.AppIcon ap = new IconBuild.AppIcon(null);
                 // Names follow the list index, e.g. appicon0, appicon1.
                 ap.Name = "appicon" + i;
                 ap.AppName = AppDataSource.Rows[i][DataFieldAppName].ToString();
