@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using IWshRuntimeLibrary;
 using System.Runtime.InteropServices;
 using System.Linq;
 
@@ -14,7 +13,7 @@ namespace MySpace
         [DllImport("User32.dll", EntryPoint = "SetForegroundWindow")]
         static extern bool SetForegroundWindow(IntPtr hWnd);
 
-        const int WS_SHOWNORMAL = 1;
+        const int SW_SHOWNORMAL = 1;
 
         [STAThread]
         static void Main()
@@ -37,7 +36,7 @@ namespace MySpace
         public static void HandleRunningInstance(System.Diagnostics.Process instance)
         {
             // Restores the other copy's window if minimised, without waiting for it to respond.
-            ShowWindowAsync(instance.MainWindowHandle, WS_SHOWNORMAL);
+            ShowWindowAsync(instance.MainWindowHandle, SW_SHOWNORMAL);
 
             //Set real application to foreground
             if (!SetForegroundWindow(instance.MainWindowHandle))
