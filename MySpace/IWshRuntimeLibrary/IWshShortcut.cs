@@ -1,5 +1,3 @@
-using System;
-using Vici.CoolStorage;
 using System.Runtime.InteropServices;
 
 namespace IWshRuntimeLibrary
@@ -11,7 +9,6 @@ namespace IWshRuntimeLibrary
     public interface IWshShortcut
     {
         [DispId(1005)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string TargetPath { get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string TargetPath { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
     }
 }
