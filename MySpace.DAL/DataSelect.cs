@@ -96,8 +96,7 @@ namespace MySpace.DAL
 
         public AppData ParseToAppData(int appid)
         {
-            AppData app = CSObject<AppData, int>.ReadSafe(appid);
-            return app;
+            return CSObject<AppData, int>.ReadSafe(appid);
         }
     }
 }
