@@ -18,7 +18,7 @@ namespace MySpace.Model
         public abstract string AppFontSize { get; set; }
         public abstract string AppBack { get; set; }
         /// <summary>
-        /// Stored as a flag; the shown code never checks it against IconPath.
+        /// Whether a tile shows the image at IconPath.
         /// </summary>
         public abstract bool isHaveLocalIcon { get; set; }
         public abstract string AppType { get; set; }

@@ -1,6 +1,5 @@
 namespace MySpace.Model
 {
-    using Vici.CoolStorage;
     using System.Collections.Generic;
 
     /// <summary>

@@ -13,8 +13,8 @@ namespace MySpace.Model
             XElement rootxml = XElement.Load("AppData/setting.xml");
             // TryParse leaves the value 0 or false when text does not parse, so bad settings fall
             // back silently.
-            double.TryParse(rootxml.Element("Transparency").Value.ToString(), out transparency);
-            bool.TryParse(rootxml.Element("isShowinTask").Value.ToString(), out isshowtask);
+            double.TryParse(rootxml.Element("Transparency").Value, out transparency);
+            bool.TryParse(rootxml.Element("isShowinTask").Value, out isshowtask);
         }
 
         public double Transparency
