@@ -86,7 +86,7 @@ namespace IconList
                 while (tmpEvent != original);
             }
         }
-        private ClickHandler StartApp;
+        private ClickHandler AfterAppStartEvent;
         /// <summary>
         /// 图标左键点击事件
         /// </summary>
@@ -94,30 +94,30 @@ namespace IconList
         {
             add
             {
-                ClickHandler tmpEvent = StartApp;
+                ClickHandler tmpEvent = AfterAppStartEvent;
                 ClickHandler original;
                 do
                 {
                     original = tmpEvent;
                     ClickHandler combined = (ClickHandler)Delegate.Combine(original, value);
-                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref StartApp, combined, original);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref AfterAppStartEvent, combined, original);
                 }
                 while (tmpEvent != original);
             }
             remove
             {
-                ClickHandler tmpEvent = StartApp;
+                ClickHandler tmpEvent = AfterAppStartEvent;
                 ClickHandler original;
                 do
                 {
                     original = tmpEvent;
                     ClickHandler reduced = (ClickHandler)Delegate.Remove(original, value);
-                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref StartApp, reduced, original);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref AfterAppStartEvent, reduced, original);
                 }
                 while (tmpEvent != original);
             }
         }
-        private MouseEventHandler flp_appClick;  
+        private MouseEventHandler PanelclickEvent;  
         /// <summary>
         /// 空白区域
         /// </summary>
@@ -125,32 +125,32 @@ namespace IconList
         {
             add
             {
-                MouseEventHandler tmpEvent = flp_appClick;
+                MouseEventHandler tmpEvent = PanelclickEvent;
                 MouseEventHandler original;
                 do
                 {
                     original = tmpEvent;
                     MouseEventHandler combined = (MouseEventHandler)Delegate.Combine(original, value); 
-                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref flp_appClick, combined, original);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref PanelclickEvent, combined, original);
                 }
                 while (tmpEvent != original);
             }
             remove
             {
-                MouseEventHandler tmpEvent = flp_appClick;
+                MouseEventHandler tmpEvent = PanelclickEvent;
                 MouseEventHandler original;
                 do
                 {
                     original = tmpEvent;
                     MouseEventHandler reduced = (MouseEventHandler)Delegate.Remove(original, value);
-                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref flp_appClick, reduced, original);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref PanelclickEvent, reduced, original);
                 }
                 while (tmpEvent != original);
             }
         }
 
 
-        private ClickHandler DelApp;
+        private ClickHandler DelClickEvent;
         /// <summary>
         /// 删除点击事件
         /// </summary>
@@ -158,25 +158,25 @@ namespace IconList
         {
             add
             {
-                ClickHandler tmpEvent = DelApp;
+                ClickHandler tmpEvent = DelClickEvent;
                 ClickHandler original;
                 do
                 {
                     original = tmpEvent;
                     ClickHandler combined = (ClickHandler)Delegate.Combine(original, value);
-                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref DelApp, combined, original);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref DelClickEvent, combined, original);
                 }
                 while (tmpEvent != original);
             }
             remove
             {
-                ClickHandler tmpEvent = DelApp;
+                ClickHandler tmpEvent = DelClickEvent;
                 ClickHandler original;
                 do
                 {
                     original = tmpEvent;
                     ClickHandler reduced = (ClickHandler)Delegate.Remove(original, value);
-                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref DelApp, reduced, original);
+                    tmpEvent = System.Threading.Interlocked.CompareExchange(ref DelClickEvent, reduced, original);
                 }
                 while (tmpEvent != original);
             }
@@ -228,18 +228,18 @@ namespace IconList
         //删除点击
         private void AppIcons_DelClick(object sender, EventArgs e, IconBuild.AppIcon obj)
         {
-            if (this.DelApp != null)
+            if (this.DelClickEvent != null)
             {
                 // This is raised only when someone is subscribed. Otherwise the click is dropped.
-                this.DelApp(sender, e, obj);
+                this.DelClickEvent(sender, e, obj);
             }
         }
         //开始应用
         private void AppIcons_LeftClick(object sender, EventArgs e, IconBuild.AppIcon obj)
         {
-            if (StartApp != null)
+            if (AfterAppStartEvent != null)
             {
-                StartApp(sender, e, obj);
+                AfterAppStartEvent(sender, e, obj);
             }
         }
         //右键点击
@@ -259,9 +259,9 @@ namespace IconList
         /// </summary>
         private void flp_panel_MouseUp(object sender, MouseEventArgs e)
         {
-            if (flp_appClick != null)
+            if (PanelclickEvent != null)
             {
-                flp_appClick(sender, e);
+                PanelclickEvent(sender, e);
             }
         }
         /// <summary>
